@@ -149,7 +149,7 @@ public class InGameGUI : MonoBehaviour
 		// once per request.
 		if (Menu.for10secbonus)
 		{
-			InGameGUI.time_to_complete += 5;
+			InGameGUI.timer += 5;
 			this.popparticalstime.SetActive(true);
 			base.Invoke("fortimedeactive", 0.8f);
 			Menu.for10secbonus = false;
