@@ -265,6 +265,7 @@ public class GameTests
 		Host.click(896, 360);
 		Assert.Equal("01:00", hudtext("footertime").text);
 		Host.wait(4.6f);
+		Assert.Equal("00:59", hudtext("footertime").text);
 		Host.wait(30f);
 		Assert.Equal("00:30", hudtext("footertime").text);
 		Host.wait(31f);
