@@ -2,6 +2,7 @@ using UnityEngine;
 using Facebook.MiniJSON;
 using System.Security.Cryptography;
 using Facebook;
+using System.Linq;
 
 /// <summary>
 /// Handles every touch for the round: smashes boxes, scores points, applies bonus pickups and
@@ -197,8 +198,9 @@ public class BoxHit : MonoBehaviour {
 					Destroy (hitparticle2, 0.8f);
 
 					// Children are unparented so they survive as loose debris with their own
-					// Rigidbody; they are not destroyed with the parent here.
-					foreach (Transform child in hit.transform) {
+					// Rigidbody; they are not destroyed with the parent here. The loop runs over a
+					// copy, since unparenting while the transform is enumerated skips every other one.
+					foreach (Transform child in hit.transform.Cast<Transform>().ToList()) {
 						child.parent=null;
 						child.gameObject.AddComponent<Rigidbody>();
 						// Explosion centre is world point (0,1,0), not the box, so pieces are
@@ -235,7 +237,7 @@ public class BoxHit : MonoBehaviour {
 					GameObject hitparticle1 = (GameObject)Instantiate (blueparticals, partposs, hit.collider.gameObject.transform.rotation);
 					Destroy (hitparticle1, 0.8f);
 					
-					foreach (Transform child in hit.transform) {
+					foreach (Transform child in hit.transform.Cast<Transform>().ToList()) {
 						child.parent=null;
 						child.gameObject.AddComponent<Rigidbody>();
 						child.gameObject.rigidbody.AddExplosionForce (100, Vector3.up, 200, 100);
@@ -267,7 +269,7 @@ public class BoxHit : MonoBehaviour {
 					GameObject hitparticle3 = (GameObject)Instantiate (orangeparticals, partposs, hit.collider.gameObject.transform.rotation);
 					Destroy (hitparticle3, 0.8f);
 					
-					foreach (Transform child in hit.transform) {
+					foreach (Transform child in hit.transform.Cast<Transform>().ToList()) {
 						child.parent=null;
 						child.gameObject.AddComponent<Rigidbody>();
 						child.gameObject.rigidbody.AddExplosionForce (100, Vector3.up, 200, 100);
@@ -299,7 +301,7 @@ public class BoxHit : MonoBehaviour {
 					GameObject hitparticle4 = (GameObject)Instantiate (pinkparticals, partposs, hit.collider.gameObject.transform.rotation);
 					Destroy (hitparticle4, 0.8f);
 					
-					foreach (Transform child in hit.transform) {
+					foreach (Transform child in hit.transform.Cast<Transform>().ToList()) {
 						child.parent=null;
 						child.gameObject.AddComponent<Rigidbody>();
 						child.gameObject.rigidbody.AddExplosionForce (100, Vector3.up, 200, 100);
@@ -331,7 +333,7 @@ public class BoxHit : MonoBehaviour {
 					GameObject hitparticle5 = (GameObject)Instantiate (greenparticals, partposs, hit.collider.gameObject.transform.rotation);
 					Destroy (hitparticle5, 0.8f);
 					
-					foreach (Transform child in hit.transform) {
+					foreach (Transform child in hit.transform.Cast<Transform>().ToList()) {
 						child.parent=null;
 						child.gameObject.AddComponent<Rigidbody>();
 						child.gameObject.rigidbody.AddExplosionForce (100, Vector3.up, 200, 100);
@@ -352,6 +354,7 @@ public class BoxHit : MonoBehaviour {
                     // A bomb hit does not touch the combo state, so an open run still pays out
                     // afterwards.
                     Blast.audio.Play();
+						popuprota = new Quaternion (0, -180, 0, 0);
 						// Classic and arcade are checked separately; if both flags were set, both
 						// outcomes would apply.
 						if(Menu.classic==true)
@@ -359,11 +362,11 @@ public class BoxHit : MonoBehaviour {
 							// No shakeend call here; the shake still stops once CameraShake counts
 							// it down to zero.
 							CameraShake.shake=1;
-							effectlight();
 							Menu.gamestrat=false;
 							Menu.gameover=true;
 							Menu.forfooterout=true;
 							partposs=new Vector3(hit.collider.gameObject.transform.position.x,hit.collider.gameObject.transform.position.y,hit.collider.gameObject.transform.position.z);
+							effectlight();
 							GameObject hitparticle6 = (GameObject)Instantiate (bombparticals, partposs, hit.collider.gameObject.transform.rotation);
 							Destroy (hitparticle6, 2);
 						}
@@ -378,16 +381,14 @@ public class BoxHit : MonoBehaviour {
 						CameraShake.shake=0.8f;
 						Invoke("shakeend",2);
 						
-						effectlight();
 
                         Debug.Log("ff");
 						partposs=new Vector3(hit.collider.gameObject.transform.position.x,hit.collider.gameObject.transform.position.y,hit.collider.gameObject.transform.position.z-5);
+						effectlight();
 						GameObject hitparticle7 = (GameObject)Instantiate (bonusparticals, partposs, hit.collider.gameObject.transform.rotation);
 						Destroy (hitparticle7, 0.8f);
 						
 						
-						// popuprota keeps whatever value the last combo or bonus set; before any
-						// of those it is the default all-zero quaternion.
 						GameObject gametaptext = (GameObject)Instantiate (bomb10,partposs, popuprota);
 						        //ZOOM IN.
 						iTween.ScaleTo(gametaptext.gameObject, iTween.Hash("x", 1.5f,"y", 1.5f,"z", 0.6f ,"time",0.2, "delay", 0, "easetype", iTween.EaseType.spring));

@@ -161,7 +161,8 @@ public class InGameGUI : MonoBehaviour
 			base.Invoke("freezdestroy", 10f);
 			Menu.fortimefreez = false;
 		}
-		if (Menu.forbonus2x)
+		// Queued once per bonus, so no stale forbonus2x call can end a later one early.
+		if (Menu.forbonus2x && !base.IsInvoking("forbonus2x"))
 		{
 			iTween.MoveTo(this.bonus2xdisplay.gameObject, iTween.Hash(new object[]
 			{
@@ -169,9 +170,9 @@ public class InGameGUI : MonoBehaviour
 				this.bonusmainposs.transform.position.y,
 				"time",
 				1f,
-				"dealy",
+				"delay",
 				0.01f,
-				"easytype",
+				"easetype",
 				"easeOutQuint"
 			}));
 			// This flag stays set until forbonus2x clears it 10 s later and slides the banner back
@@ -226,6 +227,8 @@ public class InGameGUI : MonoBehaviour
 			if (GameObject.Find("PausePlay").guiTexture.GetScreenRect().Contains(position) && this.pauseactive)
 			{
 				GameObject.Find("AllPages").SendMessage("OnMyTouchTrail");
+				// A Play within 0.5 s of Pause drops the pending forPause, which would stop time again.
+				base.CancelInvoke("forPause");
 				this.Pauseout();
 				GameObject.Find("Pause").transform.position = new Vector3(0.5102944f, 0.9464558f, 1f);
 				Time.timeScale = 1f;
@@ -395,7 +398,8 @@ public class InGameGUI : MonoBehaviour
 	private void forwhite()
 	{
 		this.whitesplash.SetActive(true);
-		// Centres the splash and then fades it out. forwhiteactive resets it 1.5 s later.
+		// Centres the splash at once and then fades it out. forwhiteactive resets it 1.5 s later; the
+		// "dealy" key is no iTween key, and as a 1.98 s delay it would centre the splash after that.
 		iTween.MoveTo(this.whitesplash.gameObject, iTween.Hash(new object[]
 		{
 			"x",
@@ -404,7 +408,7 @@ public class InGameGUI : MonoBehaviour
 			0.01f,
 			"dealy",
 			1.98f,
-			"easytype",
+			"easetype",
 			"easeOutQuint"
 		}));
 		iTween.FadeTo(this.whitesplash.gameObject, iTween.Hash(new object[]
@@ -413,9 +417,9 @@ public class InGameGUI : MonoBehaviour
 			0,
 			"time",
 			1f,
-			"dealy",
+			"delay",
 			0.2f,
-			"easytype",
+			"easetype",
 			"easeOutQuint"
 		}));
 		base.Invoke("forwhiteactive", 1.5f);
@@ -431,9 +435,9 @@ public class InGameGUI : MonoBehaviour
 			-1,
 			"time",
 			0.001f,
-			"dealy",
+			"delay",
 			0.01f,
-			"easytype",
+			"easetype",
 			"easeOutQuint"
 		}));
 		iTween.FadeTo(this.whitesplash.gameObject, iTween.Hash(new object[]
@@ -442,9 +446,9 @@ public class InGameGUI : MonoBehaviour
 			1,
 			"time",
 			0.2f,
-			"dealy",
+			"delay",
 			0.03f,
-			"easytype",
+			"easetype",
 			"easeOutQuint"
 		}));
 	}
@@ -473,9 +477,9 @@ public class InGameGUI : MonoBehaviour
 			this.bonusupposs.transform.position.y,
 			"time",
 			1f,
-			"dealy",
+			"delay",
 			0.01f,
-			"easytype",
+			"easetype",
 			"easeOutQuint"
 		}));
 	}

@@ -176,7 +176,7 @@ namespace UnityEngine
 		internal override void remove()
 		{
 			transform.parent = null;
-			foreach (Transform child in transform)
+			foreach (Transform child in transform.children.ToArray())
 			{
 				child.gameObject.remove();
 			}
@@ -241,11 +241,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Runs over a copy, so a child may be detached on the way.
+		/// Runs by index over the live children, so detaching a child on the way skips the next one.
 		/// </summary>
 		public IEnumerator GetEnumerator()
 		{
-			return children.ToArray().GetEnumerator();
+			for (int i = 0; i < children.Count; i++)
+			{
+				yield return children[i];
+			}
 		}
 	}
 
@@ -264,6 +267,16 @@ namespace UnityEngine
 		public void Invoke(string method, float seconds)
 		{
 			Engine.invokes.Add((Engine.clock + seconds, this, method));
+		}
+
+		public void CancelInvoke(string method)
+		{
+			Engine.invokes.RemoveAll(i => i.target == this && i.method == method);
+		}
+
+		public bool IsInvoking(string method)
+		{
+			return Engine.invokes.Exists(i => i.target == this && i.method == method);
 		}
 
 		public static void print(object message)

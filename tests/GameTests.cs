@@ -209,6 +209,11 @@ public class GameTests
 		Host.wait(5.1f);
 		Host.tap(352, 504);
 		Assert.Equal(3, Menu.totalscore);
+		// A second 2x, picked up after the first ended, lasts its own ten seconds.
+		Menu.forbonus2x = true;
+		Host.wait(3f);
+		Host.tap(496, 504);
+		Assert.Equal(5, Menu.totalscore);
 	}
 
 	[Fact]
@@ -320,6 +325,11 @@ public class GameTests
 		Assert.Equal(1, AudioListener.volume);
 		Host.wait(1.1f);
 		Assert.NotEqual(shown, hudtext("footertime").text);
+		// Play pressed before the pause has stopped time still lets it run.
+		Host.click(653, 681);
+		Host.click(448, 216);
+		Host.wait(0.6f);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
