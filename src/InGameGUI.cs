@@ -491,7 +491,7 @@ public class InGameGUI : MonoBehaviour
 			// Time.deltaTime follows Time.timeScale, so the countdown stops while paused. The 0.99
 			// factor stretches the 60 s round to about 60.6 s of play.
 			InGameGUI.timer -= Time.deltaTime * 0.99f;
-			InGameGUI.restSeconds = (float)this.countDownSeconds - InGameGUI.timer;
+			InGameGUI.restSeconds = this.countDownSeconds - InGameGUI.timer;
 			// Reaching zero ends the round. The next Update sees forfooterout and runs the exit
 			// animations.
 			if (InGameGUI.timer < 0f)
@@ -951,10 +951,8 @@ public class InGameGUI : MonoBehaviour
 	/// </summary>
 	private void resolutionIndependent()
 	{
-		GUITexture[] array = this.allscreens;
-		for (int i = 0; i < array.Length; i++)
+		foreach (GUITexture gui in this.allscreens)
 		{
-			GUITexture gui = array[i];
 			if (gui.gameObject.tag != "bg")
 			{
 				// Needs a non-zero inset width and height, because at zero the divisions give
@@ -964,12 +962,12 @@ public class InGameGUI : MonoBehaviour
 				// Screen.width * w / 1280 by Screen.width * h / 1280, centred on the object, and
 				// the 480 cancels out. A 128 x 64 inset on a 1920-wide screen gives 192 x 96 at
 				// (-96, -48).
-				gui.pixelInset = new Rect(-(float)Screen.width / this.ydashval / 2f, -(float)Screen.width / this.zval / 2f, (float)Screen.width / this.ydashval, (float)Screen.width / this.zval);
+				gui.pixelInset = new Rect(-Screen.width / this.ydashval / 2f, -Screen.width / this.zval / 2f, Screen.width / this.ydashval, Screen.width / this.zval);
 			}
 			else
 			{
 				// Backgrounds tagged "bg" fill the whole screen, centred on the object's position.
-				gui.pixelInset = new Rect((float)(-Screen.width / 2), (float)(-Screen.height / 2), (float)Screen.width, (float)Screen.height);
+				gui.pixelInset = new Rect(-Screen.width / 2, -Screen.height / 2, Screen.width, Screen.height);
 			}
 		}
 	}
