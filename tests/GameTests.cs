@@ -48,7 +48,7 @@ public class GameTests
 		return GameObject.Find(name).GetComponent<GUIText>();
 	}
 
-	// Job 1: start a round.
+	// Start a round.
 	[Fact]
 	public void ArcadePlaysItsIntroZeroesTheScoreAndStartsPlay()
 	{
@@ -83,7 +83,7 @@ public class GameTests
 		Assert.Equal(0, scale("TimeBG").x);
 	}
 
-	// Job 2: smash a box.
+	// Smash a box.
 	[Theory]
 	[InlineData("Box", 208, 504, "particle(Clone)")]
 	[InlineData("BlueBox", 208, 360, "blueparticals(Clone)")]
@@ -134,7 +134,7 @@ public class GameTests
 		Assert.Equal(0, Menu.totalscore);
 	}
 
-	// Job 3: combo.
+	// Combo.
 	[Theory]
 	[InlineData(2, 0)]
 	[InlineData(3, 3)]
@@ -166,7 +166,7 @@ public class GameTests
 		Assert.Equal(3, Menu.totalscore);
 	}
 
-	// Job 4: bomb.
+	// Bomb.
 	[Fact]
 	public void AClassicBombEndsTheRound()
 	{
@@ -196,7 +196,7 @@ public class GameTests
 		Assert.Equal(0, CameraShake.shake);
 	}
 
-	// Job 5: bonus pickups.
+	// Bonus pickups.
 	[Fact]
 	public void Bonus2xDoublesEachHitForTenSecondsWithItsBanner()
 	{
@@ -250,7 +250,7 @@ public class GameTests
 		Assert.Equal(before + 5 - 2 * Host.frame * 0.99f, InGameGUI.timer, 3);
 	}
 
-	// Job 6: camera shake.
+	// Camera shake.
 	[Fact]
 	public void TheCameraShakesAboutItsRestPositionAndReturns()
 	{
@@ -263,7 +263,7 @@ public class GameTests
 		Assert.Equal(rest, camera.position);
 	}
 
-	// Job 7: arcade clock.
+	// Arcade clock.
 	[Fact]
 	public void TheArcadeClockCountsDownAndEndsTheRoundAtZero()
 	{
@@ -283,7 +283,7 @@ public class GameTests
 		Assert.Equal(0, scale("TimeBG").x);
 	}
 
-	// Job 8: life icons.
+	// Life icons.
 	[Fact]
 	public void EachLostLifeShrinksAWhiteIconAndGrowsARedOne()
 	{
@@ -303,7 +303,7 @@ public class GameTests
 		Assert.Equal(0.04f, scale("LIfe1red").x, 3);
 	}
 
-	// Job 9: pause.
+	// Pause.
 	[Fact]
 	public void PauseStopsTimeAndPlayLetsItRun()
 	{
@@ -349,7 +349,7 @@ public class GameTests
 		Assert.True(Menu.gamestrat);
 	}
 
-	// Job 10: screen layout.
+	// Screen layout.
 	[Fact]
 	public void TheHudFollowsTheScreenSize()
 	{
